@@ -5,15 +5,19 @@ namespace com.evrivo.lib.BlazorComponents.Tests
 	public class TextButtonInputTests : BunitContext
 	{
 		[Fact]
-		public void ClickCallsOnClickAndOnClickAsync()
+		public async Task ClickCallsOnClickAndAwaitsOnClickAsync()
 		{
 			int clicks = 0, asyncClicks = 0;
+			var pending = new TaskCompletionSource();
 			var cut = this.Render<TextButtonInput>(p => p
 				.Add(c => c.Text, "Valider")
 				.Add(c => c.OnClick, () => clicks++)
-				.Add(c => c.OnClickAsync, () => { asyncClicks++; return Task.CompletedTask; }));
+				.Add(c => c.OnClickAsync, () => { asyncClicks++; return pending.Task; }));
 
-			cut.Find("div").Click();
+			var click = cut.Find("div").ClickAsync(new());
+			Assert.False(click.IsCompleted);
+			pending.SetResult();
+			await click;
 
 			Assert.Equal((1, 1), (clicks, asyncClicks));
 		}

@@ -74,7 +74,7 @@ namespace com.evrivo.lib.BlazorComponents.Components.Inputs
             return itemText == valueText;
         }
 
-        private async void selectChanged(ChangeEventArgs args)
+        private async Task selectChanged(ChangeEventArgs args)
         {
             this.Value = JsonConvert.DeserializeObject<TValue>(args.Value?.ToString() ?? "{}");
             await ValueChanged.InvokeAsync(this.Value);

@@ -28,7 +28,8 @@ namespace com.evrivo.lib.BlazorComponents.Components.Inputs
 		{
 			if (this.Disabled == true) { return; }
 			OnClick?.Invoke();
-			OnClickAsync?.Invoke();
+			if (OnClickAsync is not null)
+				await OnClickAsync();
 		}
 
 		public delegate void OnClickMethod();
