@@ -41,7 +41,7 @@ namespace com.evrivo.lib.BlazorComponents.Components.Inputs
 			set
 			{
 				this._year = value;
-				SetValut();
+				SetValue();
 			}
 		}
 		private int month
@@ -53,11 +53,11 @@ namespace com.evrivo.lib.BlazorComponents.Components.Inputs
 			set
 			{
 				this._month = value;
-				SetValut();
+				SetValue();
 			}
 		}
 
-		private void SetValut()
+		private void SetValue()
 		{
 			Value = new DateTime(this._year,this._month,1);
 		}
