@@ -100,7 +100,7 @@ namespace com.evrivo.lib.BlazorComponents.Components.Inputs
 			builder.OpenComponent<SelectInput<int>>(2);
 			builder.AddAttribute(3, "Disabled", this.Disabled);
 			builder.AddAttribute(4, "SelectClass", "select_monthInput");
-			builder.AddAttribute(5, "Datas", (IEnumerable<SelectInput<int>.SelectInputItem>)this.months);
+			builder.AddAttribute(5, "Datas", this.months);
 			builder.AddAttribute(6, "OnChangeAsync", new SelectInput<int>.OnChangeMethodAsync(() => ValueChanged.InvokeAsync(Value)));
 			builder.AddAttribute(7, "Value", this.month);
 			builder.AddAttribute(8, "ValueChanged", EventCallback.Factory.Create<int>(this, selected => this.month = selected));
@@ -111,7 +111,7 @@ namespace com.evrivo.lib.BlazorComponents.Components.Inputs
 			builder.OpenComponent<SelectInput<int>>(10);
 			builder.AddAttribute(11, "Disabled", this.Disabled);
 			builder.AddAttribute(12, "SelectClass", "select_monthInput");
-			builder.AddAttribute(13, "Datas", (IEnumerable<SelectInput<int>.SelectInputItem>)this.years);
+			builder.AddAttribute(13, "Datas", this.years);
 			builder.AddAttribute(14, "OnChangeAsync", new SelectInput<int>.OnChangeMethodAsync(() => ValueChanged.InvokeAsync(Value)));
 			builder.AddAttribute(15, "Value", this.year);
 			builder.AddAttribute(16, "ValueChanged", EventCallback.Factory.Create<int>(this, selected => this.year = selected));
