@@ -99,8 +99,8 @@ namespace com.evrivo.lib.BlazorComponents.Components.Inputs
 		public EventCallback<string?> ValueChanged { get; set; }
 		public delegate void OnChangeMethod();
 		public delegate Task OnChangeMethodAsync();
-		public delegate void OnExceptionMethod(InvalidPhoneNumberFormatException expetion);
-		public delegate Task OnExceptionMethodAsync(InvalidPhoneNumberFormatException expetion);
+		public delegate void OnExceptionMethod(InvalidPhoneNumberFormatException exception);
+		public delegate Task OnExceptionMethodAsync(InvalidPhoneNumberFormatException exception);
 		public delegate void OnInputMethod();
 		public delegate Task OnInputMethodAsync();
 	}
